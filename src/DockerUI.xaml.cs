@@ -177,6 +177,11 @@ namespace GaltaLia
 
         private void btn_salvaas_Click(object sender, RoutedEventArgs e)
         {
+            if (corelapp.ActiveDocument == null)
+            {
+                MessageBox.Show("Antes de salvar você precisa de um documento em aberto", alerta);
+                return;
+            }
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Filter = "Arquivos do CorelDraw (*.byh)|*.byh|Todos (*.*)|*.*";
             if (saveFileDialog.ShowDialog() == true)
@@ -194,6 +199,11 @@ namespace GaltaLia
 
         private void btn_imprimir_Click(object sender, RoutedEventArgs e)
         {
+            if (corelapp.ActiveDocument == null)
+            {
+                MessageBox.Show("Antes de imprimir você precisa de um documento em aberto", alerta);
+                return;
+            }
             this.corelapp.ActiveDocument.PrintSettings.ShowDialog();
         }
 
@@ -237,6 +247,7 @@ namespace GaltaLia
                     return;
                 }
 
+                wc.DownloadProgressChanged -= wc_DownloadProgressChanged;
                 wc.DownloadProgressChanged += wc_DownloadProgressChanged;
                 wc.DownloadFileAsync(new Uri(variavel), @"C:\Windows\Temp\" + nome);
             }
@@ -312,25 +323,35 @@ namespace GaltaLia
                         }
                         if (ult_passo == "moldura")
                         {
-                            System.Threading.Thread.Sleep(2000);
-                            corelapp.ActiveLayer.Import(@"C:\Windows\Temp\" + nome, cdrFilter.cdrCDR, null);
-                            corelapp.ActiveSelection.OrderToFront();
+                            try
+                            {
+                                System.Threading.Thread.Sleep(2000);
+                                corelapp.ActiveLayer.Import(@"C:\Windows\Temp\" + nome, cdrFilter.cdrCDR, null);
+                                corelapp.ActiveSelection.OrderToFront();
+                            }
+                            catch
+                            {
+                                MessageBox.Show("Antes de pegar a estampa você precisa de um documento em aberto", alerta);
+                            }
                         }
                         if (ult_passo == "fontes")
                         {
                             try
                             {
                                 System.Threading.Thread.Sleep(3000);
-                                File.Copy(@"C:\Windows\Temp\" + nome, @"C:\Windows\Fonts\" + nome);
-                                System.Threading.Thread.Sleep(2000);
+                                if (File.Exists(@"C:\Windows\Fonts\" + nome))
+                                {
+                                    MessageBox.Show(mensagem_font_nok, alerta);
+                                    return;
+                                }
                                 var shellApp = new Shell32.Shell();
                                 Folder folder = shellApp.NameSpace(0x14);
-                                folder.CopyHere(@"C:\Windows\Fonts\" + nome);
+                                folder.CopyHere(@"C:\Windows\Temp\" + nome);
                                 MessageBox.Show(mensagem_font_ok, alerta);
                             }
-                            catch
+                            catch (Exception ex)
                             {
-                                MessageBox.Show(mensagem_font_nok, alerta);
+                                MessageBox.Show(ex.Message, alerta);
                             }
                         }
                     }
@@ -469,18 +490,30 @@ namespace GaltaLia
 
         private void btn_cm_Click(object sender, RoutedEventArgs e)
         {
-            this.corelapp.Unit = cdrUnit.cdrCentimeter;
-            this.corelapp.ActiveDocument.Unit = cdrUnit.cdrCentimeter;
-            MessageBox.Show(caneca, "centimetrer");
+            try
+            {
+                this.corelapp.Unit = cdrUnit.cdrCentimeter;
+                this.corelapp.ActiveDocument.Unit = cdrUnit.cdrCentimeter;
+            }
+            catch
+            {
+                MessageBox.Show(caneca, "centimetrer");
+            }
         }
 
         private void btn_mm_Click(object sender, RoutedEventArgs e)
         {
-            this.corelapp.Unit = cdrUnit.cdrMillimeter;
-            this.corelapp.ActiveDocument.Unit = cdrUnit.cdrMillimeter;
-            StructCreateOptions op = new StructCreateOptions();
-            op.Units = cdrUnit.cdrMillimeter;
-            MessageBox.Show(caneca, "milimetrer");
+            try
+            {
+                this.corelapp.Unit = cdrUnit.cdrMillimeter;
+                this.corelapp.ActiveDocument.Unit = cdrUnit.cdrMillimeter;
+                StructCreateOptions op = new StructCreateOptions();
+                op.Units = cdrUnit.cdrMillimeter;
+            }
+            catch
+            {
+                MessageBox.Show(caneca, "milimetrer");
+            }
         }
 
         private void idiomaxxx()
@@ -493,7 +526,7 @@ namespace GaltaLia
             {
                 brasileiro();
             }
-            if (s.Contains("alem"))
+            if (s.Contains("Deutsch"))
             {
                 alemanha();
             }
@@ -501,7 +534,7 @@ namespace GaltaLia
             {
                 espanhol();
             }
-            if (s.Contains("ingl"))
+            if (s.Contains("English"))
             {
                 americano();
             }
@@ -674,7 +707,8 @@ namespace GaltaLia
             }
             finally
             {
-
+                email.Dispose();
+                smt.Dispose();
                 email = null; //limpa o objeto
             }
 
